@@ -16,6 +16,7 @@ namespace NaverInstantIndexing.Tests
     {
         const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
         public const string Address = "localhost:8443";
+        public const string Site = "https://" + Address;
         public static readonly string Repo = FindRepo();
 
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "nii-" + Guid.NewGuid().ToString("N"));
@@ -30,6 +31,8 @@ namespace NaverInstantIndexing.Tests
             Form.Show();
             Application.DoEvents();
         }
+
+        public static string Post(int n) => Site + "/entry/" + n;
 
         public T Get<T>(string field) => (T)typeof(Form1).GetField(field, Private).GetValue(Form);
 

@@ -9,11 +9,8 @@ namespace NaverInstantIndexing.Tests
 {
     public class GoogleAndReportTests
     {
-        const string Site = "https://" + FormHarness.Address;
         const string Queue = FormHarness.Address + "_google_sitemap.txt";
         const string Used = FormHarness.Address + "_google_used_sitemap.txt";
-
-        static string Post(int n) => Site + "/entry/" + n;
 
         static string[] RunGoogle(FormHarness form)
         {
@@ -33,11 +30,11 @@ namespace NaverInstantIndexing.Tests
         {
             using (var form = new FormHarness())
             {
-                form.WriteSitemap(Site, Site + "/category/daily", Site + "/tag/news", Site + "/guestbook", Post(1), Post(2));
+                form.WriteSitemap(FormHarness.Site, FormHarness.Site + "/category/daily", FormHarness.Site + "/tag/news", FormHarness.Site + "/guestbook", FormHarness.Post(1), FormHarness.Post(2));
                 FormHarness.Copy(Path.Combine(FormHarness.Repo, "stubs", "google_indexing.exe"), Path.Combine(form.Folder, "google_indexing.exe"));
                 Assert.Equal(new[] { "구글 색인 넣기를 처음부터 시작합니다." }, RunGoogle(form));
                 WaitFor(() => form.Lines(Used)?.Length == 2);
-                Assert.Equal(new[] { Post(1), Post(2) }, form.Lines(Used));
+                Assert.Equal(new[] { FormHarness.Post(1), FormHarness.Post(2) }, form.Lines(Used));
                 Assert.Empty(form.Lines(Queue));
             }
         }
@@ -47,12 +44,12 @@ namespace NaverInstantIndexing.Tests
         {
             using (var form = new FormHarness())
             {
-                form.WriteSitemap(Post(1), Post(2), Post(3));
-                form.Write(Queue, Post(2));
-                form.Write(Used, Post(1));
+                form.WriteSitemap(FormHarness.Post(1), FormHarness.Post(2), FormHarness.Post(3));
+                form.Write(Queue, FormHarness.Post(2));
+                form.Write(Used, FormHarness.Post(1));
                 Assert.Empty(RunGoogle(form)); // no google_indexing.exe here: the queue stays as the job left it
-                Assert.Equal(new[] { Post(2), Post(3) }, form.Lines(Queue));
-                Assert.Equal(new[] { Post(1) }, form.Lines(Used));
+                Assert.Equal(new[] { FormHarness.Post(2), FormHarness.Post(3) }, form.Lines(Queue));
+                Assert.Equal(new[] { FormHarness.Post(1) }, form.Lines(Used));
             }
         }
 

@@ -8,7 +8,6 @@ namespace NaverInstantIndexing.Tests
     // The green button's job against stubs/server.py, through Chromium, ChromeDriver and stubs/chromium beside the exe.
     public class NaverIndexingTests
     {
-        const string Site = "https://" + FormHarness.Address;
         const string Queue = FormHarness.Address + "_sitemap.txt";
         const string Used = FormHarness.Address + "_used_sitemap.txt";
         const string Start = "색인 넣기를 처음부터 시작합니다.";
@@ -21,11 +20,9 @@ namespace NaverInstantIndexing.Tests
             FormHarness.Copy(Path.Combine(FormHarness.Repo, "stubs", "chromium"), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "chromium"));
         }
 
-        static string Post(int n) => Site + "/entry/" + n;
-
         // the stand-in's record: the URLs sent for the site today, in order
         static string[] Sent(FormHarness form) =>
-            (form.Lines("crawl_requests.txt") ?? new string[0]).Select(l => l.Split('\t')).Where(p => p[0] == Today && p[1] == Site).Select(p => p[2]).ToArray();
+            (form.Lines("crawl_requests.txt") ?? new string[0]).Select(l => l.Split('\t')).Where(p => p[0] == Today && p[1] == FormHarness.Site).Select(p => p[2]).ToArray();
 
         static string[] RunNaver(FormHarness form, out string console)
         {
@@ -50,10 +47,10 @@ namespace NaverInstantIndexing.Tests
         {
             using (var form = new FormHarness())
             {
-                form.WriteSitemap(Site, Site + "/category/daily", Site + "/tag/news", Site + "/guestbook", Post(1), Post(2));
+                form.WriteSitemap(FormHarness.Site, FormHarness.Site + "/category/daily", FormHarness.Site + "/tag/news", FormHarness.Site + "/guestbook", FormHarness.Post(1), FormHarness.Post(2));
                 Assert.Equal(new[] { Start, End }, RunNaver(form, out _));
-                Assert.Equal(new[] { Post(1), Post(2) }, Sent(form));
-                Assert.Equal(new[] { Post(1), Post(2) }, form.Lines(Used));
+                Assert.Equal(new[] { FormHarness.Post(1), FormHarness.Post(2) }, Sent(form));
+                Assert.Equal(new[] { FormHarness.Post(1), FormHarness.Post(2) }, form.Lines(Used));
                 Assert.Empty(form.Lines(Queue));
             }
         }
@@ -63,12 +60,12 @@ namespace NaverInstantIndexing.Tests
         {
             using (var form = new FormHarness())
             {
-                form.WriteSitemap(Post(1));
-                form.Write("crawl_requests.txt", Today + "\t" + Site + "\t" + Post(1));
+                form.WriteSitemap(FormHarness.Post(1));
+                form.Write("crawl_requests.txt", Today + "\t" + FormHarness.Site + "\t" + FormHarness.Post(1));
                 Assert.Equal(new[] { Start, End }, RunNaver(form, out string console));
                 Assert.Contains("kkkAlert 메시지: 이미 요청된 URL입니다.", console);
                 Assert.Single(Sent(form));
-                Assert.Equal(new[] { Post(1) }, form.Lines(Used));
+                Assert.Equal(new[] { FormHarness.Post(1) }, form.Lines(Used));
                 Assert.Empty(form.Lines(Queue));
             }
         }
@@ -78,14 +75,14 @@ namespace NaverInstantIndexing.Tests
         {
             using (var form = new FormHarness())
             {
-                form.WriteSitemap(Post(1), Post(2), Post(3));
-                form.Write(Queue, Post(2));
-                form.Write(Used, Post(1));
-                form.Write("crawl_requests.txt", Enumerable.Range(100, 50).Select(n => Today + "\t" + Site + "\t" + Post(n)).ToArray());
+                form.WriteSitemap(FormHarness.Post(1), FormHarness.Post(2), FormHarness.Post(3));
+                form.Write(Queue, FormHarness.Post(2));
+                form.Write(Used, FormHarness.Post(1));
+                form.Write("crawl_requests.txt", Enumerable.Range(100, 50).Select(n => Today + "\t" + FormHarness.Site + "\t" + FormHarness.Post(n)).ToArray());
                 Assert.Equal(new[] { "일간 색인 할당량 50회를 모두 소진하여 프로그램을 종료합니다.", End }, RunNaver(form, out _));
                 Assert.Equal(50, Sent(form).Length);
-                Assert.Equal(new[] { Post(3), Post(2) }, form.Lines(Queue));
-                Assert.Equal(new[] { Post(1) }, form.Lines(Used));
+                Assert.Equal(new[] { FormHarness.Post(3), FormHarness.Post(2) }, form.Lines(Queue));
+                Assert.Equal(new[] { FormHarness.Post(1) }, form.Lines(Used));
             }
         }
     }
