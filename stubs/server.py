@@ -1,18 +1,17 @@
 #!/usr/bin/env python3
-"""Stand-in HTTPS server for what the program reaches and can't be had here, on 127.0.0.1 (port 8443 by default):
+"""Stand-in HTTPS server for what the program reaches and can't be had here, on 127.0.0.1:8443:
 - the blog: GET /sitemap.xml serves the sitemap.xml of the folder it is given;
 - Naver sign-in (a plain stand-in): the login page with #id, #pw and .btn_login; any login is taken;
 - Search Advisor's crawl request (a small working replacement): /console/site/request/crawl?site=...; each URL sent
   is recorded per site and day in <folder>/crawl_requests.txt ("day<TAB>site<TAB>url") and printed; a URL already
   recorded for the site alerts "이미 요청된 URL입니다.", past 50 a site and day "사이트별 일간 최대 요청 수를 초과하였습니다.".
 Chromium reaches the Naver pages through stubs/chromium, which maps *.naver.com here.
-Usage: server.py FOLDER [PORT]. Its self-signed certificate for localhost is made once with openssl and Mono trusts
+Usage: server.py FOLDER. Its self-signed certificate for localhost is made once with openssl and Mono trusts
 it through `cert-sync --user`."""
 import datetime, http.server, json, os, ssl, subprocess, sys, urllib.parse
 
 DAILY_LIMIT = 50
 folder = os.path.abspath(sys.argv[1] if len(sys.argv) > 1 else ".")
-port = int(sys.argv[2]) if len(sys.argv) > 2 else 8443
 record = os.path.join(folder, "crawl_requests.txt")
 
 LOGIN = """<!doctype html><meta charset="utf-8"><title>로그인</title>
@@ -84,9 +83,9 @@ if not os.path.exists(cert):
                     "-addext", "subjectAltName=DNS:localhost,IP:127.0.0.1"], check=True, capture_output=True)
     subprocess.run(["cert-sync", "--user", cert], check=True, capture_output=True)
 
-server = http.server.ThreadingHTTPServer(("127.0.0.1", port), Handler)
+server = http.server.ThreadingHTTPServer(("127.0.0.1", 8443), Handler)
 context = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
 context.load_cert_chain(cert, key)
 server.socket = context.wrap_socket(server.socket, server_side=True)
-print(f"serving https://127.0.0.1:{port} from {folder}", flush=True)
+print(f"serving https://127.0.0.1:8443 from {folder}", flush=True)
 server.serve_forever()
