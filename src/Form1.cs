@@ -331,6 +331,7 @@ namespace NaverInstantIndexing
             catch (Exception ex)
             {
                 Console.WriteLine("Error: " + ex.Message);
+                MessageBox.Show("Error: " + ex.Message, "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         static void WaitForProcessExit(string processPath)
@@ -418,7 +419,7 @@ namespace NaverInstantIndexing
 
                             foreach (XmlNode urlNode in urlNodes)
                             {
-                                string url = urlNode.InnerText;
+                                string url = urlNode.InnerText.Trim();
 
                                 // "/category"로 시작하는 URL 건너뛰기
                                 // "/tag", "/guestbook"로 시작하는 URL 건너뛰기
@@ -451,7 +452,14 @@ namespace NaverInstantIndexing
                             // 중복되지 않은 새로운 URL만 추출
                             foreach (XmlNode urlNode in urlNodes)
                             {
-                                string url = urlNode.InnerText;
+                                string url = urlNode.InnerText.Trim();
+
+                                // "/category", "/tag", "/guestbook"로 시작하는 URL과 "https://" + blogAdrText는 건너뛰기
+                                if (url.StartsWith("https://" + blogAdrText + "/category", StringComparison.OrdinalIgnoreCase) ||
+                                    url.StartsWith("https://" + blogAdrText + "/tag", StringComparison.OrdinalIgnoreCase) ||
+                                    url.StartsWith("https://" + blogAdrText + "/guestbook", StringComparison.OrdinalIgnoreCase) ||
+                                    url == "https://" + blogAdrText)
+                                    continue;
 
                                 // 이미 존재하는 URL이 아닌 경우에만 추가
                                 if (!existingUrls.Contains(url) && !existingUrls2.Contains(url))
@@ -526,6 +534,7 @@ namespace NaverInstantIndexing
 
                         // 잠시 대기
                         Thread.Sleep(1000);
+                        Clipboard.Clear(); // 클립보드에서 비밀번호 지우기
 
 
                         // 2초 대기
@@ -609,6 +618,7 @@ namespace NaverInstantIndexing
                                         MessageBox.Show("일간 색인 할당량 50회를 모두 소진하여 프로그램을 종료합니다.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
                                         driver.Quit();
+                                        break;
                                     }
                                     else if (alertMessage.Contains("이미 요청된 URL입니다."))
                                     {
@@ -759,7 +769,7 @@ namespace NaverInstantIndexing
 
                             foreach (XmlNode urlNode in urlNodes)
                             {
-                                string url = urlNode.InnerText;
+                                string url = urlNode.InnerText.Trim();
 
                                 // "/category"로 시작하는 URL 건너뛰기
                                 // "/tag", "/guestbook"로 시작하는 URL 건너뛰기
@@ -792,7 +802,14 @@ namespace NaverInstantIndexing
                             // 중복되지 않은 새로운 URL만 추출
                             foreach (XmlNode urlNode in urlNodes)
                             {
-                                string url = urlNode.InnerText;
+                                string url = urlNode.InnerText.Trim();
+
+                                // "/category", "/tag", "/guestbook"로 시작하는 URL과 "https://" + blogAdrText는 건너뛰기
+                                if (url.StartsWith("https://" + blogAdrText + "/category", StringComparison.OrdinalIgnoreCase) ||
+                                    url.StartsWith("https://" + blogAdrText + "/tag", StringComparison.OrdinalIgnoreCase) ||
+                                    url.StartsWith("https://" + blogAdrText + "/guestbook", StringComparison.OrdinalIgnoreCase) ||
+                                    url == "https://" + blogAdrText)
+                                    continue;
 
                                 // 이미 존재하는 URL이 아닌 경우에만 추가
                                 if (!existingUrls.Contains(url) && !existingUrls2.Contains(url))
@@ -811,8 +828,8 @@ namespace NaverInstantIndexing
                             // 맨 위에 추가할 URL 삽입
                             existingSiteMapLines.InsertRange(0, newUrls);
 
-                            // 파일에 새로운 URL 추가
-                            File.AppendAllLines(blogAdrText + "_google_sitemap.txt", newUrls);
+                            // 파일에 새로운 URL 추가 및 업데이트
+                            File.WriteAllLines(blogAdrText + "_google_sitemap.txt", existingSiteMapLines);
 
 
                             Console.WriteLine("추출이 완료되었습니다.");

@@ -40,15 +40,16 @@ namespace NaverInstantIndexing.Tests
         }
 
         [Fact]
-        public void LaterRun_AddsOnlyUrlsInNeitherTheQueueNorTheUsedFile()
+        public void LaterRun_PutsOnTopOnlyPostsInNeitherTheQueueNorTheUsedFile()
         {
             using (var form = new FormHarness())
             {
-                form.WriteSitemap(FormHarness.Post(1), FormHarness.Post(2), FormHarness.Post(3));
+                form.WriteSitemap(FormHarness.Site, FormHarness.Site + "/category/daily", FormHarness.Site + "/tag/news", FormHarness.Site + "/guestbook", FormHarness.Post(1), FormHarness.Post(2), FormHarness.Post(3));
                 form.Write(Queue, FormHarness.Post(2));
                 form.Write(Used, FormHarness.Post(1));
-                Assert.Empty(RunGoogle(form)); // no google_indexing.exe here: the queue stays as the job left it
-                Assert.Equal(new[] { FormHarness.Post(2), FormHarness.Post(3) }, form.Lines(Queue));
+                // no google_indexing.exe here: the program says it couldn't start it, and the queue stays as the job left it
+                Assert.StartsWith("Error: ", Assert.Single(RunGoogle(form)));
+                Assert.Equal(new[] { FormHarness.Post(3), FormHarness.Post(2) }, form.Lines(Queue));
                 Assert.Equal(new[] { FormHarness.Post(1) }, form.Lines(Used));
             }
         }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace NaverInstantIndexing.Tests
@@ -52,6 +53,7 @@ namespace NaverInstantIndexing.Tests
                 Assert.Equal(new[] { FormHarness.Post(1), FormHarness.Post(2) }, Sent(form));
                 Assert.Equal(new[] { FormHarness.Post(1), FormHarness.Post(2) }, form.Lines(Used));
                 Assert.Empty(form.Lines(Queue));
+                Assert.NotEqual("pw", Clipboard.GetText()); // the pasted password doesn't stay on the clipboard
             }
         }
 
@@ -71,11 +73,11 @@ namespace NaverInstantIndexing.Tests
         }
 
         [Fact]
-        public void LaterRun_PutsNewUrlsOnTopOfTheQueue_AndPastTheDailyLimitKeepsThemQueued()
+        public void LaterRun_PutsNewPostsOnTopOfTheQueue_AndPastTheDailyLimitKeepsThemQueued()
         {
             using (var form = new FormHarness())
             {
-                form.WriteSitemap(FormHarness.Post(1), FormHarness.Post(2), FormHarness.Post(3));
+                form.WriteSitemap(FormHarness.Site, FormHarness.Site + "/category/daily", FormHarness.Site + "/tag/news", FormHarness.Site + "/guestbook", FormHarness.Post(1), FormHarness.Post(2), FormHarness.Post(3));
                 form.Write(Queue, FormHarness.Post(2));
                 form.Write(Used, FormHarness.Post(1));
                 form.Write("crawl_requests.txt", Enumerable.Range(100, 50).Select(n => Today + "\t" + FormHarness.Site + "\t" + FormHarness.Post(n)).ToArray());
