@@ -79,6 +79,10 @@ namespace NaverInstantIndexing.Tests
                 "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\n<urlset xmlns=\"http://www.sitemaps.org/schemas/sitemap/0.9\">\n" +
                 string.Concat(urls.Select(u => "<url><loc>" + u + "</loc></url>\n")) + "</urlset>\n");
 
+        // The blog's home, a category, a tag and the guestbook (pages the job skips), then the given posts.
+        public void WriteBlogSitemap(params int[] posts) =>
+            WriteSitemap(new[] { Site, Site + "/category/daily", Site + "/tag/news", Site + "/guestbook" }.Concat(posts.Select(Post)).ToArray());
+
         // Copies a file keeping its run bit.
         public static void Copy(string from, string to) => Run("cp", "\"" + from + "\" \"" + to + "\"");
 

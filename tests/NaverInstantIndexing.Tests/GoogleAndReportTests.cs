@@ -30,7 +30,7 @@ namespace NaverInstantIndexing.Tests
         {
             using (var form = new FormHarness())
             {
-                form.WriteSitemap(FormHarness.Site, FormHarness.Site + "/category/daily", FormHarness.Site + "/tag/news", FormHarness.Site + "/guestbook", FormHarness.Post(1), FormHarness.Post(2));
+                form.WriteBlogSitemap(1, 2);
                 FormHarness.Copy(Path.Combine(FormHarness.Repo, "stubs", "google_indexing.exe"), Path.Combine(form.Folder, "google_indexing.exe"));
                 Assert.Equal(new[] { "구글 색인 넣기를 처음부터 시작합니다." }, RunGoogle(form));
                 WaitFor(() => form.Lines(Used)?.Length == 2);
@@ -44,7 +44,7 @@ namespace NaverInstantIndexing.Tests
         {
             using (var form = new FormHarness())
             {
-                form.WriteSitemap(FormHarness.Site, FormHarness.Site + "/category/daily", FormHarness.Site + "/tag/news", FormHarness.Site + "/guestbook", FormHarness.Post(1), FormHarness.Post(2), FormHarness.Post(3));
+                form.WriteBlogSitemap(1, 2, 3);
                 form.Write(Queue, FormHarness.Post(2));
                 form.Write(Used, FormHarness.Post(1));
                 // no google_indexing.exe here: the program says it couldn't start it, and the queue stays as the job left it

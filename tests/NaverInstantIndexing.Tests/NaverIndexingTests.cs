@@ -48,7 +48,7 @@ namespace NaverInstantIndexing.Tests
         {
             using (var form = new FormHarness())
             {
-                form.WriteSitemap(FormHarness.Site, FormHarness.Site + "/category/daily", FormHarness.Site + "/tag/news", FormHarness.Site + "/guestbook", FormHarness.Post(1), FormHarness.Post(2));
+                form.WriteBlogSitemap(1, 2);
                 Assert.Equal(new[] { Start, End }, RunNaver(form, out _));
                 Assert.Equal(new[] { FormHarness.Post(1), FormHarness.Post(2) }, Sent(form));
                 Assert.Equal(new[] { FormHarness.Post(1), FormHarness.Post(2) }, form.Lines(Used));
@@ -77,7 +77,7 @@ namespace NaverInstantIndexing.Tests
         {
             using (var form = new FormHarness())
             {
-                form.WriteSitemap(FormHarness.Site, FormHarness.Site + "/category/daily", FormHarness.Site + "/tag/news", FormHarness.Site + "/guestbook", FormHarness.Post(1), FormHarness.Post(2), FormHarness.Post(3));
+                form.WriteBlogSitemap(1, 2, 3);
                 form.Write(Queue, FormHarness.Post(2));
                 form.Write(Used, FormHarness.Post(1));
                 form.Write("crawl_requests.txt", Enumerable.Range(100, 50).Select(n => Today + "\t" + FormHarness.Site + "\t" + FormHarness.Post(n)).ToArray());
