@@ -234,7 +234,7 @@ namespace NaverInstantIndexing
             }
         }
 
-        static int ExtractUrlsFromSitemap(string filePath)
+        static int CountLines(string filePath)
         {
             // 파일에 있는 줄의 수 세기
             int count = 0;
@@ -403,7 +403,7 @@ namespace NaverInstantIndexing
 
 
                         // 파일에 있는 줄의 수 세기
-                        int urlCount = ExtractUrlsFromSitemap(blogAdrText + "_sitemap.txt");
+                        int urlCount = CountLines(blogAdrText + "_sitemap.txt");
 
                         if (urlCount == 0)
                         {
@@ -753,7 +753,7 @@ namespace NaverInstantIndexing
 
 
                         // 파일에 있는 줄의 수 세기
-                        int urlCount = ExtractUrlsFromSitemap(blogAdrText + "_google_sitemap.txt");
+                        int urlCount = CountLines(blogAdrText + "_google_sitemap.txt");
 
                         if (urlCount == 0)
                         {
