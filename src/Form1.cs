@@ -240,8 +240,7 @@ namespace NaverInstantIndexing
             int count = 0;
             if (File.Exists(filePath))
             {
-                var lines = File.ReadLines(filePath);
-                count = lines.Count();
+                count = File.ReadLines(filePath).Count();
             }
             return count;
         }
