@@ -446,7 +446,7 @@ namespace NaverInstantIndexing
 
                             // 파일에서 기존 URL 읽어오기 (sitemap.txt와 used_sitemap.txt 모두)
                             List<string> existingUrls = ReadExistingUrls(blogAdrText + "_sitemap.txt");
-                            List<string> existingUrls2 = ReadExistingUrls(blogAdrText + "_used_sitemap.txt");
+                            List<string> usedUrls = ReadExistingUrls(blogAdrText + "_used_sitemap.txt");
 
                             // 중복되지 않은 새로운 URL만 추출
                             foreach (XmlNode urlNode in urlNodes)
@@ -461,7 +461,7 @@ namespace NaverInstantIndexing
                                     continue;
 
                                 // 이미 존재하는 URL이 아닌 경우에만 추가
-                                if (!existingUrls.Contains(url) && !existingUrls2.Contains(url))
+                                if (!existingUrls.Contains(url) && !usedUrls.Contains(url))
                                 {
                                     newUrls.Add(url);
                                 }
@@ -796,7 +796,7 @@ namespace NaverInstantIndexing
 
                             // 파일에서 기존 URL 읽어오기 (sitemap.txt와 used_sitemap.txt 모두)
                             List<string> existingUrls = ReadExistingUrls(blogAdrText + "_google_sitemap.txt");
-                            List<string> existingUrls2 = ReadExistingUrls(blogAdrText + "_google_used_sitemap.txt");
+                            List<string> usedUrls = ReadExistingUrls(blogAdrText + "_google_used_sitemap.txt");
 
                             // 중복되지 않은 새로운 URL만 추출
                             foreach (XmlNode urlNode in urlNodes)
@@ -811,7 +811,7 @@ namespace NaverInstantIndexing
                                     continue;
 
                                 // 이미 존재하는 URL이 아닌 경우에만 추가
-                                if (!existingUrls.Contains(url) && !existingUrls2.Contains(url))
+                                if (!existingUrls.Contains(url) && !usedUrls.Contains(url))
                                 {
                                     newUrls.Add(url);
                                 }
